@@ -69,7 +69,10 @@ public class MenuControl : MonoBehaviour
 		{
 			if (GameModeControl.me.gameMode == GameModeControl.GameMode.CHINA_DRMFREE)
 			{
-				// CHINA_DRMFREE never shows the menu here and loads its own scene instead.
+				// CHINA_DRMFREE never shows the menu here and loads its own scene instead; 4 must
+				// match the Chinese branch below, so the start scene after it finds a language.
+				I2.Loc.LocalizationManager.CurrentLanguage = "Chinese";
+				PlayerPrefs.SetInt("LANGUAGE", 4);
 				SceneManager.LoadScene("ChineseLogo");
 			}
 			else if (GameModeControl.me.AndroidDeviceFound == GameModeControl.AndroidDevice.JAPAN_APK)
