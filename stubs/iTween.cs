@@ -6,7 +6,7 @@ using UnityEngine;
 
 public class iTween : MonoBehaviour
 {
-	public enum EaseType { linear, easeInOutSine }
+	public enum EaseType { easeInOutSine }
 
 	Hashtable args;
 	float elapsed;
