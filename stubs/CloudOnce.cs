@@ -22,7 +22,7 @@ namespace Trollpants.CloudOnce
 		}
 
 		/// <summary>Signs in at once and loads the cloud's values into CloudVariables.</summary>
-		public static void Initialize(bool cloudSaveEnabled = true, bool autoSignIn = true, bool autoCloudLoad = true)
+		public static void Initialize(bool cloudSaveEnabled, bool autoSignIn, bool autoCloudLoad)
 		{
 			string path = FilePath("cloud.txt");
 			values = File.Exists(path) ? File.ReadAllLines(path).Select(l => l.Split('=')).ToDictionary(p => p[0], p => int.Parse(p[1])) : new Dictionary<string, int>();

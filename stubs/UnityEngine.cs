@@ -240,10 +240,12 @@ namespace UnityEngine
 
 		static void Write(string key, string value)
 		{
-			if (key != null)
-			{
-				Values[key] = value;
-			}
+			Values[key] = value;
+			Save();
+		}
+
+		static void Save()
+		{
 			File.WriteAllLines(file, values.Select(p => p.Key + "=" + p.Value));
 		}
 
@@ -270,7 +272,7 @@ namespace UnityEngine
 		public static void DeleteAll()
 		{
 			Values.Clear();
-			Write(null, null);
+			Save();
 		}
 	}
 
