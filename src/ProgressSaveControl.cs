@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Collections.Generic;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using UnityEngine;
 
@@ -38,7 +39,7 @@ public class ProgressSaveControl : MonoBehaviour
         }
         
         BinaryFormatter binaryFormatter = new BinaryFormatter();
-        FileStream fileStream = File.Create(Application.persistentDataPath + "/progressSave.dat");
+        using FileStream fileStream = File.Create(Application.persistentDataPath + "/progressSave.dat");
         binaryFormatter.Serialize(fileStream, ProgressSavesList);
         fileStream.Close();
         Debug.Log("Saved file : progressSave.dat");
@@ -51,7 +52,8 @@ public class ProgressSaveControl : MonoBehaviour
         {
             Debug.Log("Found file : progressSave.dat");
             BinaryFormatter binaryFormatter = new BinaryFormatter();
-            FileStream fileStream = File.Open(Application.persistentDataPath + "/progressSave.dat", FileMode.Open);
+            binaryFormatter.Binder = new SaveBinder();
+            using FileStream fileStream = File.Open(Application.persistentDataPath + "/progressSave.dat", FileMode.Open);
             ProgressSavesList = (List<ProgressSaveEntry>)binaryFormatter.Deserialize(fileStream);
             fileStream.Close();
             Debug.Log("All saved lists are loaded.");
@@ -90,6 +92,28 @@ public class ProgressSaveControl : MonoBehaviour
         else
         {
             PlayerPrefs.SetInt("ProgressShouldBeLoaded", 0);
+        }
+    }
+
+    private class SaveBinder : SerializationBinder
+    {
+        private static readonly List<Type> savedTypes = new List<Type>
+        {
+            typeof(List<ProgressSaveEntry>), typeof(ProgressSaveEntry),
+            typeof(List<CallHistory>), typeof(CallHistory),
+            typeof(List<MessageHistory>), typeof(MessageHistory),
+            typeof(List<ToDo>), typeof(ToDo),
+            typeof(Dictionary<string, int>), typeof(KeyValuePair<string, int>), Type.GetType("System.Collections.Generic.GenericEqualityComparer`1[System.String]")
+        };
+
+        public override Type BindToType(string assemblyName, string typeName)
+        {
+            Type type = Type.GetType(typeName + ", " + assemblyName);
+            if (!savedTypes.Contains(type))
+            {
+                throw new SerializationException("progressSave.dat holds a type that is not saved : " + typeName);
+            }
+            return type;
         }
     }
 

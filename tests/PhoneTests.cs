@@ -1,5 +1,8 @@
 using System;
 using System.Collections.Generic;
+using System.IO;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using UnityEngine;
 using UnityEngine.UI;
 using Xunit;
@@ -136,6 +139,17 @@ public class PhoneTests : GameTest
 		Assert.Equal(new Vector2(-18.0f, 100.0f), MainAppsControl.me.ToDoApp.GetComponent<RectTransform>().anchoredPosition);
 		Assert.False(MainAppsControl.me.FacebookApp.activeSelf);
 		Assert.Equal("1", MainAppsControl.me.NotiNumTextToDo.text);
+	}
+
+	[Fact]
+	public void ASaveFileHoldingAnotherTypeIsRefused()
+	{
+		Load("BaseScene");
+		using (FileStream file = File.Create(Path.Combine(save, "progressSave.dat")))
+		{
+			new BinaryFormatter().Serialize(file, new List<string> { "Anna" });
+		}
+		Assert.Throws<SerializationException>(() => ProgressSaveControl.me.ProgressLoad());
 	}
 
 	[Fact]
