@@ -92,7 +92,7 @@ public class MainAppsControl : MonoBehaviour
 			// Index is 1-based; index 6 gives column 1 and row 2, so position (-18, 60).
 			int tempXIndex = (tempIndex - 1) % 4;
 			// Row starts at 1, so the first row sits at y 100, not 140.
-			int tempYIndex = (int)System.Math.Truncate((double)((float)(tempIndex - 1) / 4)) + 1;
+			int tempYIndex = (tempIndex - 1) / 4 + 1;
 			Vector2 tempPos = new Vector2(-54.0f + 36.0f * tempXIndex, 140.0f - 40.0f * tempYIndex);
 			ToDoApp.GetComponent<RectTransform>().anchoredPosition = tempPos;
 		}
@@ -106,7 +106,7 @@ public class MainAppsControl : MonoBehaviour
 			FacebookApp.SetActive(true);
 			int tempIndex = PlayerPrefsControl.me.GetVars("FacebookIndex");
 			int tempXIndex = (tempIndex - 1) % 4;
-			int tempYIndex = (int)System.Math.Truncate((double)((float)(tempIndex - 1) / 4)) + 1;
+			int tempYIndex = (tempIndex - 1) / 4 + 1;
 			Vector2 tempPos = new Vector2(-54.0f + 36.0f * tempXIndex, 140.0f - 40.0f * tempYIndex);
 			FacebookApp.GetComponent<RectTransform>().anchoredPosition = tempPos;
 		}
@@ -120,7 +120,7 @@ public class MainAppsControl : MonoBehaviour
 			LawApp.SetActive(true);
 			int tempIndex = PlayerPrefsControl.me.GetVars("LawIndex");
 			int tempXIndex = (tempIndex - 1) % 4;
-			int tempYIndex = (int)System.Math.Truncate((double)((float)(tempIndex - 1) / 4)) + 1;
+			int tempYIndex = (tempIndex - 1) / 4 + 1;
 			Vector2 tempPos = new Vector2(-54.0f + 36.0f * tempXIndex, 140.0f - 40.0f * tempYIndex);
 			LawApp.GetComponent<RectTransform>().anchoredPosition = tempPos;
 		}
@@ -134,7 +134,7 @@ public class MainAppsControl : MonoBehaviour
 			TwitterApp.SetActive(true);
 			int tempIndex = PlayerPrefsControl.me.GetVars("TwitterIndex");
 			int tempXIndex = (tempIndex - 1) % 4;
-			int tempYIndex = (int)System.Math.Truncate((double)((float)(tempIndex - 1) / 4)) + 1;
+			int tempYIndex = (tempIndex - 1) / 4 + 1;
 			Vector2 tempPos = new Vector2(-54.0f + 36.0f * tempXIndex, 140.0f - 40.0f * tempYIndex);
 			TwitterApp.GetComponent<RectTransform>().anchoredPosition = tempPos;
 		}
@@ -147,7 +147,7 @@ public class MainAppsControl : MonoBehaviour
 		int installedApps = PlayerPrefsControl.me.GetVars("InstalledApps");
 		installedApps++;
 		int xIndex = (installedApps - 1) % 4;
-		int yIndex = (int)System.Math.Truncate((double)((float)(installedApps - 1) / 4)) + 1;
+		int yIndex = (installedApps - 1) / 4 + 1;
 		Vector2 pos = new Vector2(-54.0f + 36.0f * xIndex, 140.0f - 40.0f * yIndex);
 
 		switch (mAT)
