@@ -362,17 +362,7 @@ public class SettingsControl:MonoBehaviour
 		}
 		this.ResetButtons();
 		iTween.ScaleTo(base.gameObject, new Vector3(1f, 1f, 1f), 0.3f);
-		iTween.ValueTo(base.gameObject, iTween.Hash(new object[]
-		{
-			"from",
-			this.AppCV.alpha,
-			"to",
-			1f,
-			"time",
-			0.3f,
-			"onupdate",
-			"AppGroupAlpha"
-		}));
+		iTween.ValueTo(base.gameObject, iTween.Hash("from", this.AppCV.alpha, "to", 1f, "time", 0.3f, "onupdate", "AppGroupAlpha"));
 		yield return new WaitForSeconds(0.3f);
 		// liveScreen switches to SETTINGS only after the 0.3 s scale and fade have finished.
 		GameController.me.liveScreen = GameController.LiveScreen.SETTINGS;
@@ -392,28 +382,10 @@ public class SettingsControl:MonoBehaviour
 		// This slides back to the menu list and hides any detail panel. It runs as its own 0.3 s
 		// coroutine alongside the close.
 		this.DetailToMenus();
-		iTween.ScaleTo(base.gameObject, iTween.Hash(new object[]
-		{
-			"scale",
-			new Vector3(0.7f, 0.7f, 0.7f),
-			"time",
-			0.3f,
-			"easetype",
-			iTween.EaseType.easeInOutSine
-		}));
+		iTween.ScaleTo(base.gameObject, iTween.Hash("scale", new Vector3(0.7f, 0.7f, 0.7f), "time", 0.3f, "easetype", iTween.EaseType.easeInOutSine));
 		// The fade takes 0.2 s against the 0.3 s shrink, so the app is already invisible when
 		// input is turned off.
-		iTween.ValueTo(base.gameObject, iTween.Hash(new object[]
-		{
-			"from",
-			this.AppCV.alpha,
-			"to",
-			0f,
-			"time",
-			0.2f,
-			"onupdate",
-			"AppGroupAlpha"
-		}));
+		iTween.ValueTo(base.gameObject, iTween.Hash("from", this.AppCV.alpha, "to", 0f, "time", 0.2f, "onupdate", "AppGroupAlpha"));
 		UnderBarControl.me.HideBar();
 		yield return new WaitForSeconds(0.3f);
 		this.AppCV.interactable = false;
@@ -431,15 +403,7 @@ public class SettingsControl:MonoBehaviour
 	{
 		GameController.me.UpTouchStack();
 		// x 0 is the menu list; MenusToDetailIE slides to x -151 to show a detail panel.
-		iTween.MoveTo(base.gameObject, iTween.Hash(new object[]
-		{
-			"x",
-			0f,
-			"time",
-			0.3f,
-			"easetype",
-			iTween.EaseType.easeInOutSine
-		}));
+		iTween.MoveTo(base.gameObject, iTween.Hash("x", 0f, "time", 0.3f, "easetype", iTween.EaseType.easeInOutSine));
 		yield return new WaitForSeconds(0.3f);
 		// Panels are hidden only after the slide, so the open one stays visible while it moves
 		// away.
@@ -456,55 +420,17 @@ public class SettingsControl:MonoBehaviour
 		// All three panels are hidden first so that only the one chosen by num shows. A num other
 		// than 1 to 3 slides over with no panel.
 		this.ResetDetails();
-		iTween.MoveTo(base.gameObject, iTween.Hash(new object[]
-		{
-			"x",
-			-151f,
-			"time",
-			0.3f,
-			"easetype",
-			iTween.EaseType.easeInOutSine
-		}));
+		iTween.MoveTo(base.gameObject, iTween.Hash("x", -151f, "time", 0.3f, "easetype", iTween.EaseType.easeInOutSine));
 		if (num == 1) {
-			iTween.ValueTo(base.gameObject, iTween.Hash(new object[]
-			{
-				"from",
-				this.DetailCV.alpha,
-				"to",
-				1f,
-				"time",
-				0.2f,
-				"onupdate",
-				"DetailGroupAlpha"
-			}));
+			iTween.ValueTo(base.gameObject, iTween.Hash("from", this.DetailCV.alpha, "to", 1f, "time", 0.2f, "onupdate", "DetailGroupAlpha"));
 			this.DetailCV.interactable = true;
 			this.DetailCV.blocksRaycasts = true;
 		} else if (num == 2) {
-			iTween.ValueTo(base.gameObject, iTween.Hash(new object[]
-			{
-				"from",
-				this.Detail2CV.alpha,
-				"to",
-				1f,
-				"time",
-				0.2f,
-				"onupdate",
-				"Detail2GroupAlpha"
-			}));
+			iTween.ValueTo(base.gameObject, iTween.Hash("from", this.Detail2CV.alpha, "to", 1f, "time", 0.2f, "onupdate", "Detail2GroupAlpha"));
 			this.Detail2CV.interactable = true;
 			this.Detail2CV.blocksRaycasts = true;
 		} else if (num == 3) {
-			iTween.ValueTo(base.gameObject, iTween.Hash(new object[]
-			{
-				"from",
-				this.Detail3CV.alpha,
-				"to",
-				1f,
-				"time",
-				0.2f,
-				"onupdate",
-				"Detail3GroupAlpha"
-			}));
+			iTween.ValueTo(base.gameObject, iTween.Hash("from", this.Detail3CV.alpha, "to", 1f, "time", 0.2f, "onupdate", "Detail3GroupAlpha"));
 			this.Detail3CV.interactable = true;
 			this.Detail3CV.blocksRaycasts = true;
 			// Bluetooth state is rebuilt from stored values each time panel 3 opens.
