@@ -103,7 +103,7 @@ public class SettingsControl:MonoBehaviour
 	public TextMeshProUGUI DeviceConnectedText;
 
 	[HideInInspector]
-	public SettingsControl.LiveScreen liveScreen;
+	public LiveScreen liveScreen;
 
 	public GameObject ItalianTab;
 
@@ -207,7 +207,7 @@ public class SettingsControl:MonoBehaviour
 	
 	private void Awake()
 	{
-		SettingsControl.me = this;
+		me = this;
 		// This reads GameModeControl.me, so that singleton must already be set when this Awake
 		// runs. Vibration and rotation rows exist only in MOBILE mode. The language row is also
 		// hidden for JAPAN_APK devices in MOBILE mode and in CHINA_DRMFREE mode.
@@ -368,7 +368,6 @@ public class SettingsControl:MonoBehaviour
 		GameController.me.liveScreen = GameController.LiveScreen.SETTINGS;
 		UnderBarControl.me.ShowBar();
 		GameController.me.DownTouchStack();
-		yield break;
 	}
 	
 	public void AppStop()
@@ -391,7 +390,6 @@ public class SettingsControl:MonoBehaviour
 		this.AppCV.interactable = false;
 		this.AppCV.blocksRaycasts = false;
 		GameController.me.DownTouchStack();
-		yield break;
 	}
 	
 	public void DetailToMenus()
@@ -408,10 +406,9 @@ public class SettingsControl:MonoBehaviour
 		// Panels are hidden only after the slide, so the open one stays visible while it moves
 		// away.
 		this.ResetDetails();
-		this.liveScreen = SettingsControl.LiveScreen.Menus;
+		this.liveScreen = LiveScreen.Menus;
 		UnderBarControl.me.UpdateBarState();
 		GameController.me.DownTouchStack();
-		yield break;
 	}
 	
 	private IEnumerator MenusToDetailIE(int num)
@@ -452,10 +449,9 @@ public class SettingsControl:MonoBehaviour
 			}
 		}
 		yield return new WaitForSeconds(0.3f);
-		this.liveScreen = SettingsControl.LiveScreen.Detail;
+		this.liveScreen = LiveScreen.Detail;
 		UnderBarControl.me.UpdateBarState();
 		GameController.me.DownTouchStack();
-		yield break;
 	}
 	
 	private void ResetDetails()
@@ -644,8 +640,6 @@ public class SettingsControl:MonoBehaviour
 				this.AutoRotationLock(false);
 			}
 			break;
-		default:
-			return;
 		}
 	}
 	
@@ -679,7 +673,6 @@ public class SettingsControl:MonoBehaviour
 			this.DeviceNameText.text = I2.Loc.ScriptLocalization.Get("LB_SETTINGS_BLUETOOTH_3");
 			this.PassCodeParent.SetActive(true);
 		}
-		yield break;
 	}
 	
 	public void PassCodeButtonClicked()
@@ -773,9 +766,7 @@ public class SettingsControl:MonoBehaviour
 			GameController.me.DownTouchStack();
 		} else if (AlarmControl.me.WhichButtonNoneOkayCancel == 2) {
 			GameController.me.DownTouchStack();
-			yield break;
 		}
-		yield break;
 	}
 	
 	public void ResetButtonClicked()
@@ -807,9 +798,7 @@ public class SettingsControl:MonoBehaviour
 			GameController.me.DownTouchStack();
 		} else if (AlarmControl.me.WhichButtonNoneOkayCancel == 2) {
 			GameController.me.DownTouchStack();
-			yield break;
 		}
-		yield break;
 	}
 
 	
@@ -832,8 +821,6 @@ public class SettingsControl:MonoBehaviour
 			GameController.me.DownTouchStack();
 		} else if (AlarmControl.me.WhichButtonNoneOkayCancel == 2) {
 			GameController.me.DownTouchStack();
-			yield break;
 		}
-		yield break;
 	}
 }
