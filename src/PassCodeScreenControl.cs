@@ -2,7 +2,6 @@ using UnityEngine;
 using UnityEngine.UI;
 using TMPro;
 using I2.Loc;
-using Vector2 = UnityEngine.Vector2;
 
 public class PassCodeScreenControl : MonoBehaviour
 {
